@@ -8,9 +8,13 @@ using UnityStandardAssets.Characters.ThirdPerson;
 /// </summary>
 public static class Cenas
 {
-	public static readonly string[] personagens = {
+	/// <summary>
+	/// GerenteProjeto comes last: its ControlePersonagens hides the clients and the executive at
+	/// start, after every character's own scripts have started.
+	/// </summary>
+	static readonly string[] personagens = {
 		"Programador1", "Programador2", "Programador3", "Programador4", "AnalistaTeste", "Arquiteto",
-		"DesignerInteracao", "GerenteProjeto", "RedatorTecnico", "Cliente1", "Cliente2", "Executivo"
+		"DesignerInteracao", "RedatorTecnico", "Cliente1", "Cliente2", "Executivo", "GerenteProjeto"
 	};
 
 	public static void Registrar ()
