@@ -21,9 +21,6 @@ namespace UnityEngine
 		/// </summary>
 		public static void CarregarCena (string nome)
 		{
-			if (!cenas.ContainsKey (nome)) {
-				throw new System.ArgumentException ("cena não registrada: " + nome);
-			}
 			objetos.Clear ();
 			cenaCarregada = nome;
 			cenas [nome] ();

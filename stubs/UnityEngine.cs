@@ -112,10 +112,6 @@ namespace UnityEngine
 			get { return gameObject.transform; }
 		}
 
-		public string tag {
-			get { return gameObject.tag; }
-		}
-
 		public bool CompareTag (string tag)
 		{
 			return gameObject.CompareTag (tag);
