@@ -108,7 +108,7 @@ public static class Programa
 				continue;
 			}
 			if (obj.GetComponent<Text> () != null) {
-				tela.AppendLine (obj.name + ": " + obj.GetComponent<Text> ().text.Replace ("\n", "\\n"));
+				tela.AppendLine (obj.name + ": " + (obj.GetComponent<Text> ().text ?? "").Replace ("\n", "\\n"));
 			}
 			if (obj.GetComponent<Slider> () != null) {
 				GameObject cor = GameObject.FindGameObjectWithTag (obj.tag + "Cor");

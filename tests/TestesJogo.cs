@@ -416,6 +416,14 @@ public class TestesJogo
 			Assert.True (Marcado (cliente));
 		}
 		Assert.Equal ("João Dias", Texto ("TextoNomePersonagem"));
+
+		// With nothing selected yet, each group starts at its first.
+		ControlePersonagens.setPersonagemSelecionado (null);
+		Clicar ("Programador3", "ControlePersonagem.setPersonagemSelecionado");
+		Assert.Same (Objeto ("Programador1").GetComponent<ThirdPersonCharacter> (), ControlePersonagens.getPersonagemSelecionado ());
+		ControlePersonagens.setPersonagemSelecionado (null);
+		Clicar ("Cliente2", "ControlePersonagem.setPersonagemSelecionado");
+		Assert.Same (Objeto ("Cliente1").GetComponent<ThirdPersonCharacter> (), ControlePersonagens.getPersonagemSelecionado ());
 	}
 
 	[Fact]

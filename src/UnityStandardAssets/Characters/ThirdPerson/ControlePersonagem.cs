@@ -92,13 +92,13 @@ namespace UnityStandardAssets.Characters.ThirdPerson
 			//Down to newest character blip
 			if (CompareTag ("Programador1") || CompareTag ("Programador2") || CompareTag ("Programador3") || CompareTag ("Programador4")) {
 				ThirdPersonCharacter pNew;
-				// Programmer order 1→2→3→4→1; a current selection outside the group jumps to
-				// Programador1.
-				if (pOld.CompareTag ("Programador1")) {
+				// Programmer order 1→2→3→4→1; no current selection, or one outside the group,
+				// jumps to Programador1.
+				if (pOld != null && pOld.CompareTag ("Programador1")) {
 					pNew = GameObject.FindGameObjectWithTag ("Programador2").GetComponent<ThirdPersonCharacter> ();
-				} else if (pOld.CompareTag ("Programador2")) {
+				} else if (pOld != null && pOld.CompareTag ("Programador2")) {
 					pNew = GameObject.FindGameObjectWithTag ("Programador3").GetComponent<ThirdPersonCharacter> ();
-				} else if (pOld.CompareTag ("Programador3")) {
+				} else if (pOld != null && pOld.CompareTag ("Programador3")) {
 					pNew = GameObject.FindGameObjectWithTag ("Programador4").GetComponent<ThirdPersonCharacter> ();
 				} else {
 					pNew = GameObject.FindGameObjectWithTag ("Programador1").GetComponent<ThirdPersonCharacter> ();
@@ -116,7 +116,7 @@ namespace UnityStandardAssets.Characters.ThirdPerson
 				
 			} else if (CompareTag ("Cliente1") || CompareTag ("Cliente2")) {
 				ThirdPersonCharacter pNew;
-				if (pOld.CompareTag ("Cliente1")) {
+				if (pOld != null && pOld.CompareTag ("Cliente1")) {
 					pNew = GameObject.FindGameObjectWithTag ("Cliente2").GetComponent<ThirdPersonCharacter> ();
 				} else {
 					pNew = GameObject.FindGameObjectWithTag ("Cliente1").GetComponent<ThirdPersonCharacter> ();
@@ -276,13 +276,14 @@ namespace UnityStandardAssets.Characters.ThirdPerson
 						value = 0.75f;
 					}
 					
-					if (animator.GetBool ("Bravo")) {
-						// The limit is drawn again every frame, so the wait effectively ends the
-						// first time tempo passes a fresh draw; anger checks come sooner (3 to 7.5
-						// s) than calm ones (19 to 26.5 s).
-						limiteTempo = Random.Range (3f, 7.5f);
-					} else {
-						limiteTempo = Random.Range (19f, 26.5f);
+					if (limiteTempo == 0) {
+						// The limit is drawn once as each wait begins; anger checks come sooner
+						// (3 to 7.5 s) than calm ones (19 to 26.5 s).
+						if (animator.GetBool ("Bravo")) {
+							limiteTempo = Random.Range (3f, 7.5f);
+						} else {
+							limiteTempo = Random.Range (19f, 26.5f);
+						}
 					}
 					
 					if (tempo >= limiteTempo) {
@@ -291,6 +292,7 @@ namespace UnityStandardAssets.Characters.ThirdPerson
 							animator.SetBool ("Bravo", true);
 						}
 						tempo = 0;
+						limiteTempo = 0;
 					}
 				}
 			
