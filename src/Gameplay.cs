@@ -27,7 +27,7 @@ public class Gameplay : MonoBehaviour {
 	/// Next story to show in the opening meeting, from 1 to 4; a value of 5 means all four were
 	/// shown.
 	/// </summary>
-	private int atividadeAtualReuniciaoInicial;
+	private int atividadeAtualReuniaoInicial;
 	public static int qtdTerminaramReuniao;
 
 	public static int cameraValue;
@@ -221,7 +221,7 @@ public class Gameplay : MonoBehaviour {
 		tempoMostrarAtividadeReuniaoInicial = 0;
 		// The hour that ends the work day. The end-of-day check also matches the next hour, 18.
 		fimDia = 17;
-		atividadeAtualReuniciaoInicial = 1;
+		atividadeAtualReuniaoInicial = 1;
 		qtdTerminaramReuniao = 0;
 		// Sets the camera to the fifth corner view from the switch in Update.
 		cameraValue = 5;
@@ -654,11 +654,11 @@ public class Gameplay : MonoBehaviour {
 					tempoMostrarAtividadeReuniaoInicial += Time.deltaTime*multiplicador;
 					
 					//Apenas 4 atividades
-					if(atividadeAtualReuniciaoInicial < 5)
+					if(atividadeAtualReuniaoInicial < 5)
 					{
 						if(tempoMostrarAtividadeReuniaoInicial > UnityEngine.Random.Range(7000f, 10000f))
 						{
-							switch(atividadeAtualReuniciaoInicial)
+							switch(atividadeAtualReuniaoInicial)
 							{
 							case 1: 
 								textoTituloAtividadeReuniaoInicial.text = "HISTÓRIA/ATIVIDADE 1";
@@ -684,7 +684,7 @@ public class Gameplay : MonoBehaviour {
 								Time.timeScale = 0;
 							}
 							
-							atividadeAtualReuniciaoInicial++;
+							atividadeAtualReuniaoInicial++;
 							tempoMostrarAtividadeReuniaoInicial = 0;
 						}
 					}else
