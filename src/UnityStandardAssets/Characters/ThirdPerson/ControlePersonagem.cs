@@ -160,9 +160,7 @@ namespace UnityStandardAssets.Characters.ThirdPerson
 					animator.Play ("Escrevendo", 0, Random.Range (0f, 1f));
 				}
 			
-				Vector3 destino;
-				destino = new Vector3 (posSentar.x, posSentar.y, posSentar.z);
-				m_Character.transform.position = destino;
+				m_Character.transform.position = posSentar;
 				m_Character.transform.rotation = Quaternion.Euler (0, 90, 0);
 				
 				Gameplay.cameraValue = 5;
@@ -204,8 +202,7 @@ namespace UnityStandardAssets.Characters.ThirdPerson
 						
 					} else if (Gameplay.reuniaoInicial && !reuniaoInicio) {
 						
-						Vector3 destino;
-						destino = new Vector3 ();
+						Vector3 destino = new Vector3 ();
 						Quaternion rotacao = Quaternion.Euler (0, 0, 0);
 						if (CompareTag ("GerenteProjeto")) {
 							destino.Set (0.006f, posSentar.y, 2.216f);
@@ -228,21 +225,13 @@ namespace UnityStandardAssets.Characters.ThirdPerson
 					} else if (Gameplay.programacaoPar) {
 						if (CompareTag ("Programador3")) {
 							animator.SetBool ("ProgramacaoPar", true);
-							Vector3 destino;
-							destino = new Vector3 ();
-							destino.Set (-0.913f, posSentar.y, -1.567f);
-							m_Character.transform.position = destino;
-							Quaternion rotacao = Quaternion.Euler (0, 110, 0);
-							m_Character.transform.rotation = rotacao;
+							m_Character.transform.position = new Vector3 (-0.913f, posSentar.y, -1.567f);
+							m_Character.transform.rotation = Quaternion.Euler (0, 110, 0);
 							animator.Play ("SentadoParado", 0, 0);
 						} else if (CompareTag ("Programador1")) {
 							animator.SetBool ("ProgramacaoPar", true);
-							Vector3 destino;
-							destino = new Vector3 ();
-							destino.Set (-3.507264f, posSentar.y, -1.551249f);
-							m_Character.transform.position = destino;
-							Quaternion rotacao = Quaternion.Euler (0, 113.5365f, 0);
-							m_Character.transform.rotation = rotacao;
+							m_Character.transform.position = new Vector3 (-3.507264f, posSentar.y, -1.551249f);
+							m_Character.transform.rotation = Quaternion.Euler (0, 113.5365f, 0);
 							animator.Play ("SentadoParado", 0, 0);
 						}
 					}
@@ -252,11 +241,8 @@ namespace UnityStandardAssets.Characters.ThirdPerson
 				// the typing state.
 				if (!Gameplay.programacaoPar && animator.GetBool ("ProgramacaoPar")) {
 					animator.SetBool ("ProgramacaoPar", false);
-					Vector3 destino;
-					destino = new Vector3 (posSentar.x, posSentar.y, posSentar.z);
-					m_Character.transform.position = destino;
-					Quaternion rotacao = Quaternion.Euler (0, 90, 0);
-					m_Character.transform.rotation = rotacao;
+					m_Character.transform.position = posSentar;
+					m_Character.transform.rotation = Quaternion.Euler (0, 90, 0);
 					animator.Play ("Escrevendo", 0, Random.Range (0f, 1f));
 				}
 			
@@ -408,20 +394,14 @@ namespace UnityStandardAssets.Characters.ThirdPerson
 						ControlePersonagens.cliente1.GetComponent<Animator> ().SetBool ("Sentar", true);
 						ControlePersonagens.cliente1.GetComponent<Animator> ().SetBool ("ReuniaoInicial", true);
 						ControlePersonagens.cliente1.GetComponent<Animator> ().Play ("SentadoParado", 0, Random.Range (0f, 10));
-						Vector3 destino;
-						destino = new Vector3 ();
-						destino.Set (1.904f, posSentar.y, 2.097f);
-						ControlePersonagens.cliente1.transform.position = destino;
+						ControlePersonagens.cliente1.transform.position = new Vector3 (1.904f, posSentar.y, 2.097f);
 					}
 					if (ControlePersonagens.cliente2.activeSelf == false) {
 						ControlePersonagens.cliente2.SetActive (true);
 						ControlePersonagens.cliente2.GetComponent<Animator> ().SetBool ("Sentar", true);
 						ControlePersonagens.cliente2.GetComponent<Animator> ().SetBool ("ReuniaoInicial", true);							
 						ControlePersonagens.cliente2.GetComponent<Animator> ().Play ("SentadoFalandoEsquerda2", 0, Random.Range (0f, 10));			
-						Vector3 destino;
-						destino = new Vector3 ();
-						destino.Set (2.467f, posSentar.y, 2.433f);
-						ControlePersonagens.cliente2.transform.position = destino;
+						ControlePersonagens.cliente2.transform.position = new Vector3 (2.467f, posSentar.y, 2.433f);
 						ControlePersonagens.cliente2.transform.rotation = Quaternion.Euler (0, 314, 0);
 					}
 					if (ControlePersonagens.executivo.activeSelf == false) {
