@@ -304,43 +304,35 @@ public class Gameplay : MonoBehaviour {
 		// The camera is moved to the chosen preset on every frame, so other scripts choose a view
 		// only through cameraValue. Any value not listed leaves the camera where it is.
 		Transform cameraTransform = Camera.main.transform;
-		Vector3 position = default(Vector3);
 
 		switch (cameraValue)
 		{
 		case 1: //Quina 1
-			position.Set(-3.6f, 2.1f, -5.7f);
-			cameraTransform.position = position;
+			cameraTransform.position = new Vector3(-3.6f, 2.1f, -5.7f);
 			cameraTransform.rotation = Quaternion.Euler(20f, 45f, 0);
 			break;
 		case 2: //Quina 2
-			position.Set(-3.6f, 2.1f, 5.7f);
-			cameraTransform.position = position;
+			cameraTransform.position = new Vector3(-3.6f, 2.1f, 5.7f);
 			cameraTransform.rotation = Quaternion.Euler(20f, 135f, 0);
 			break;
 		case 3: //Quina 3
-			position.Set(3.6f, 2.1f, 5.7f);
-			cameraTransform.position = position;
+			cameraTransform.position = new Vector3(3.6f, 2.1f, 5.7f);
 			cameraTransform.rotation = Quaternion.Euler(20f, 225f, 0);
 			break;
 		case 4: //Quina 4
-			position.Set(1.2f, 1.35f, 4.4f);
-			cameraTransform.position = position;
+			cameraTransform.position = new Vector3(1.2f, 1.35f, 4.4f);
 			cameraTransform.rotation = Quaternion.Euler(0, 0, 0);
 			break;
 		case 5://Quina 5
-			position.Set(3.6f, 2.1f, -5.7f);
-			cameraTransform.position = position;
+			cameraTransform.position = new Vector3(3.6f, 2.1f, -5.7f);
 			cameraTransform.rotation = Quaternion.Euler(20f, 315f, 0);
 			break;
 		case 6:
-			position.Set(1f, 2.1f, -1f);
-			cameraTransform.position = position;
+			cameraTransform.position = new Vector3(1f, 2.1f, -1f);
 			cameraTransform.rotation = Quaternion.Euler(20f, 0f, 0);
 			break;
 		case 7:
-			position.Set(0f, 2.1f, 2f);
-			cameraTransform.position = position;
+			cameraTransform.position = new Vector3(0f, 2.1f, 2f);
 			cameraTransform.rotation = Quaternion.Euler(20f, 315f, 0);
 			break;
 		}
@@ -644,7 +636,7 @@ public class Gameplay : MonoBehaviour {
 			{
 
 				//Mudando o texto do fade out
-				Fade.gameObject.GetComponentInChildren<Text>().text = "Organizando reunião...";
+				Fade.GetComponentInChildren<Text>().text = "Organizando reunião...";
 
 				if(reuniaoInicial)
 				{
@@ -722,7 +714,7 @@ public class Gameplay : MonoBehaviour {
 			}else
 			{
 				//Mudando o texto do fade out
-				Fade.gameObject.GetComponentInChildren<Text>().text = "Terminando reunião...";
+				Fade.GetComponentInChildren<Text>().text = "Terminando reunião...";
 
 				if(reuniaoFimProjeto)
 				{
@@ -730,7 +722,7 @@ public class Gameplay : MonoBehaviour {
 					if(Time.timeScale == 1)
 					{
 						mensagemFinalProjeto.SetActive(true);
-						Fade.gameObject.SetActive(false);
+						Fade.SetActive(false);
 						Time.timeScale = 0;
 					}
 
@@ -758,7 +750,7 @@ public class Gameplay : MonoBehaviour {
 							terminarReuniao = true;
 						}
 
-						Fade.gameObject.SetActive(true);
+						Fade.SetActive(true);
 						c.a += Time.deltaTime * 1f;
 						Fade.GetComponent<Image>().color = c;
 					}else
@@ -778,12 +770,12 @@ public class Gameplay : MonoBehaviour {
 
 					if(c.a > .5f)
 					{
-						Fade.gameObject.SetActive(true);
+						Fade.SetActive(true);
 						c.a -= Time.deltaTime * 1.5f;
 						Fade.GetComponent<Image>().color = c;
 					}else
 					{
-						Fade.gameObject.SetActive(false);
+						Fade.SetActive(false);
 
 						// Once the fade is done, meeting state is cleared and the clock speed is
 						// restored, so the next frame takes the time branch again.

@@ -22,10 +22,6 @@ namespace UnityEngine
 			Motor.objetos.Add (this);
 		}
 
-		public GameObject gameObject {
-			get { return this; }
-		}
-
 		public bool activeSelf {
 			get { return ativo; }
 		}
