@@ -89,12 +89,12 @@ public class AbrirMenu : MonoBehaviour
 			}
 		} else if (gameObject.CompareTag ("MenuFimDia")) {
 			Time.timeScale = 1;
-			// 60 * 24 * 35 = 50400 minutes, added to Gameplay.tempo on every toggle of this menu,
-			// opening as well as closing.
-			Gameplay.tempo += 60 * 24 * 35; //Adiciona em minutos;
+			// 60 * 24 * 35 = 50400 seconds (14 hours), added to Gameplay.tempo on every toggle of this
+			// menu, opening as well as closing.
+			Gameplay.tempo += 60 * 24 * 35; //Adiciona em segundos;
 		} else if (gameObject.CompareTag ("MenuFimSemana")) {
 			Time.timeScale = 1;
-			Gameplay.tempo += 60 * 24 * 35; //Adiciona em minutos;
+			Gameplay.tempo += 60 * 24 * 35; //Adiciona em segundos;
 		} else if (gameObject.CompareTag ("MenuProgramacaoPar")) {
 			Time.timeScale = 1;
 		} else if (gameObject.CompareTag ("MenuFimJogoReuniao")) {
